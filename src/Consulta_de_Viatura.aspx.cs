@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Net.Mail;
 using System.Globalization;
 using zentatro;
-using COMPONENTS;
+using COMPONENTS.Data;
 using System.Web.SessionState;
 using System.Linq;
 
@@ -141,7 +141,7 @@ namespace zentatro.DataPages
 				{
 					// The search term is wrapped as "%term%" and matched against six columns with
 					// OR. An empty term gives "%%", which lists every vehicle.
-					PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "(((((" + Dao.PoeColAspas("VIA_VIATURA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.Varchar) + " ) or  " + Dao.PoeColAspas("VIA_MARCA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.Varchar) + " ) or  " + Dao.PoeColAspas("VIA_PREFIXO") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.Varchar) + " ) or  " + Dao.PoeColAspas("VIA_PLACA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.Varchar) + " ) or  " + Dao.PoeColAspas("VIA_RENAVAN") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.Varchar) + " ) or  " + Dao.PoeColAspas("VIA_CHASSI") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.Varchar);
+					PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "(((((" + Dao.PoeColAspas("VIA_VIATURA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.VarChar) + " ) or  " + Dao.PoeColAspas("VIA_MARCA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.VarChar) + " ) or  " + Dao.PoeColAspas("VIA_PREFIXO") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.VarChar) + " ) or  " + Dao.PoeColAspas("VIA_PLACA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.VarChar) + " ) or  " + Dao.PoeColAspas("VIA_RENAVAN") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.VarChar) + " ) or  " + Dao.PoeColAspas("VIA_CHASSI") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", FieldType.VarChar);
 				}
 				catch
 				{

@@ -15,11 +15,9 @@ using COMPONENTS.Data;
 using COMPONENTS.Data.SQL;
 using zentatro;
 using zentatro.DataProviders;
-using zentatro.DataProviders.SQL;
 using Telerik.Web.UI;
 using System.Web.Security;
 using System.Linq;
-using zentatro.Framework.Lib;
 
 #endregion
 
@@ -119,7 +117,7 @@ namespace zentatro.DataPages
 			// provider's empty item.
 			if (PageState == FormStateEnum.Normal) { //Verifica se a página não está em modo de edição ou inserção
 				//Lê a linha referente à página atual
-				Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.LimitFirstNoRows);
+				Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
 			}
 			else { //Verifica se a página está em modo de edição ou inserção
 			}
@@ -614,7 +612,7 @@ item[Grid1.Columns[1]].Controls[0].Focus();				}
 				// the page is redrawn.
 				Grid.DataSource = null;
 				Grid.Rebind();
-				PageShow(FormPositioningEnum.Normal, true);
+				PageShow(FormPositioningEnum.Current, true);
 			}
 		}
 		protected void Grid_InsertCommand(object source, GridCommandEventArgs e)
@@ -631,7 +629,7 @@ item[Grid1.Columns[1]].Controls[0].Focus();				}
 				PageErrors.Add(GetGridProvider(Grid).PageErrors);
 			}
 			else
-				PageShow(FormPositioningEnum.Normal, true);
+				PageShow(FormPositioningEnum.Current, true);
 		}
 		protected void Grid_DeleteCommand(object source, GridCommandEventArgs e)
 		{
@@ -641,7 +639,7 @@ item[Grid1.Columns[1]].Controls[0].Focus();				}
 				e.Canceled = true;
 				PageErrors.Add(GetGridProvider(Grid).PageErrors);
 			}
-			else PageShow(FormPositioningEnum.Normal, true);
+			else PageShow(FormPositioningEnum.Current, true);
 		}
 	public override void DeleteChildItens()
 	{

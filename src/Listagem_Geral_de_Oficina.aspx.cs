@@ -432,7 +432,7 @@ namespace zentatro.DataPages
             }
             else
             {
-                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.CurrentRecord);
+                Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Current);
             }
 
             if (EnableValidation)
@@ -823,7 +823,7 @@ namespace zentatro.DataPages
                 {
                     // The page is shown at the current record before the repeater provider is
                     // repositioned to the clicked row.
-                    this.PageShow(FormPositioningEnum.CurrentRecord);
+                    this.PageShow(FormPositioningEnum.Current);
                     string DataPosition = eventtarget.Substring(0, Sep);
                     while (DataPosition.Count(c => c.Equals('$')) > 1) DataPosition = DataPosition.Substring(0, DataPosition.LastIndexOf("$"));
                     DataListProviderSinc(DataPosition, Repeater1Index, PageProvider.Repeater1RepeaterProvider.DataProvider);

@@ -24,7 +24,6 @@ using Telerik.Web.UI;
 using zentatro;
 using zentatro.DataProviders;
 using ASP;
-using zentatro.Services.Workflows;
 
 #endregion
 

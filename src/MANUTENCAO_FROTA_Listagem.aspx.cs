@@ -146,7 +146,7 @@ namespace zentatro.DataPages
 					// vehicle, person responsible and maintenance type. An empty search becomes
 					// '%%', which lists every row. If building the filter throws, the catch falls
 					// back to the empty "1 = 2" filter.
-					PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "(((" + Dao.PoeColAspas("MANUT_PLACA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", COMPONENTS.Data.FieldType.QueryString) + " ) or  " + Dao.PoeColAspas("MANUT_VIATURA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", COMPONENTS.Data.FieldType.QueryString) + " ) or  " + Dao.PoeColAspas("MANUT_RESPONSAVEL") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", COMPONENTS.Data.FieldType.QueryString) + " ) or  " + Dao.PoeColAspas("MANUT_TIPO") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", COMPONENTS.Data.FieldType.QueryString);
+					PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "(((" + Dao.PoeColAspas("MANUT_PLACA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", COMPONENTS.Data.FieldType.VarChar) + " ) or  " + Dao.PoeColAspas("MANUT_VIATURA") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", COMPONENTS.Data.FieldType.VarChar) + " ) or  " + Dao.PoeColAspas("MANUT_RESPONSAVEL") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", COMPONENTS.Data.FieldType.VarChar) + " ) or  " + Dao.PoeColAspas("MANUT_TIPO") + " LIKE " + Dao.ToSql("%" + PesquisaValorField + "%", COMPONENTS.Data.FieldType.VarChar);
 				}
 				catch
 				{ PageProvider.Repeater1RepeaterProvider.DataProvider.FiltroAtual = "1 = 2"; }
@@ -320,7 +320,7 @@ namespace zentatro.DataPages
 		
 		public override void UpdateItemFromControl(zentatro.DataProviders.GeneralDataProviderItem Item)
 		{
-			if (PageState != FormStateEnum.Browser && IsPostBack)
+			if (PageState != FormStateEnum.Normal && IsPostBack)
 			{}
 			InitializeAlias(Item);
 		}
@@ -328,7 +328,7 @@ namespace zentatro.DataPages
 		public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation)
 		{
 			GeneralDataProviderItem Item = PageProvider.GetDataProviderItem(DataProvider);
-			if (PageState != FormStateEnum.Browser)  {  }
+			if (PageState != FormStateEnum.Normal)  {  }
 			else  { Item = PageProvider.MainProvider.DataProvider.SelectItem(PageNumber, FormPositioningEnum.Next); } 
 			if (EnableValidation)
 			{
@@ -356,7 +356,7 @@ namespace zentatro.DataPages
 		public override void ClearFields(bool ShouldClearFields)
 		{
 			if (ShouldClearFields) { }
-			if (!PageInsert && PageState == FormStateEnum.Browser) DisableEnableContros(false);
+			if (!PageInsert && PageState == FormStateEnum.Normal) DisableEnableContros(false);
 			else DisableEnableContros(true);
 		}
 
