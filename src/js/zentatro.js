@@ -45,3 +45,12 @@ window.addEventListener("load", InitializeClient);
 function NavigateTargetByReference(url, target, options) {
 	window.open(url, target);
 }
+
+// A grid's save buttons (the edit row's UpdateButton, the insert row's PerformInsertButton) post only when the
+// checks that validationEngine() attached to the grid pass; Cancel, paging, sorting and filtering are not checked.
+function RegisterClientValidateScript() {
+	if (!window.jQuery || !jQuery.fn.validationEngine) return;
+	jQuery("[data-validation-attached] input[type=submit]").filter("[name$='$UpdateButton'], [name$='$PerformInsertButton']").on("click", function (e) {
+		if (!jQuery(this).closest("[data-validation-attached]").validationEngine("validate")) e.preventDefault();
+	});
+}

@@ -166,7 +166,7 @@ namespace zentatro
 
 		protected override void OnPreRender(EventArgs e)
 		{
-			if (PageErrors.Count > 0) ShowErrors();
+			ShowErrors();
 			ClientScript.RegisterClientScriptInclude("zentatro", ResolveUrl("~/js/zentatro.js"));
 			base.OnPreRender(e);
 		}

@@ -1,4 +1,4 @@
-// Stand-in for Telerik's RadComboBox: a plain <select> that posts its SelectedValue back.
+// Stand-in for Telerik's RadComboBox: a plain <select> that posts its SelectedValue back; one filled on request has a text box whose text filters its items.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -40,11 +40,21 @@ namespace Telerik.Web.UI
 
 		internal void RequestItems()
 		{
-			var e = new RadComboBoxItemsRequestedEventArgs();
+			var e = new RadComboBoxItemsRequestedEventArgs { Text = Typed };
 			e.Context["ItemsCount"] = 0;
 			e.Context["NumberOfItems"] = 0;
-			e.Context["Text"] = "";
+			e.Context["Text"] = e.Text;
 			ItemsRequested?.Invoke(this, e);
+		}
+
+		string Typed => Page?.Request.Form[UniqueID + "$text"] ?? "";
+
+		// A combo filled on request gets a text box: the text typed there (posted on change) filters its items.
+		protected override void Render(HtmlTextWriter writer)
+		{
+			if (ItemsRequested != null)
+				writer.Write("<input type=\"text\" name=\"" + UniqueID + "$text\" value=\"" + HttpUtility.HtmlAttributeEncode(Typed) + "\" size=\"6\" onchange=\"this.form.submit()\" onkeydown=\"if (event.keyCode == 13) { this.blur(); return false; }\" /> ");
+			base.Render(writer);
 		}
 
 		protected override void AddAttributesToRender(HtmlTextWriter writer)
