@@ -135,3 +135,12 @@ start_services() {
 	wait_for nginx listening 8080
 	wait_for mono page_answers
 }
+
+# The common start of start.sh and test.sh: install, build, start the services, and stop them when the script ends.
+prepare_and_start() {
+	install_missing
+	build
+	trap stop_services EXIT
+	trap 'exit 130' INT TERM HUP
+	start_services
+}

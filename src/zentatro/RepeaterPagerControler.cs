@@ -36,7 +36,7 @@ namespace zentatro
 						break;
 				}
 			}
-			return Provider.SelectItems(PageNumber, PageSize, out count);
+			return Provider.Select(PageNumber * PageSize, PageSize);
 		}
 	}
 }

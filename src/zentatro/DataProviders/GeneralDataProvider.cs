@@ -66,7 +66,8 @@ namespace zentatro.DataProviders
 			return Select(Page * PageSize, PageSize);
 		}
 
-		DataTable Select(int Offset, int Rows)
+		/// <summary>Rows matching the filters, in order, from row Offset on.</summary>
+		public DataTable Select(int Offset, int Rows)
 		{
 			string order = OrderBy != "" ? OrderBy : string.Join(", ", KeyNames.Select(Dao.PoeColAspas));
 			return Dao.Select(SelectCommand + Where() + (order != "" ? " ORDER BY " + order : "") + " LIMIT @p0 OFFSET @p1", Rows, Offset);
