@@ -42,8 +42,9 @@ function InitializeClient() {
 }
 window.addEventListener("load", InitializeClient);
 
+// Opens the address in the named window; where the browser refuses that window (pop-up blocking), goes there in this one.
 function NavigateTargetByReference(url, target, options) {
-	window.open(url, target);
+	if (!window.open(url, target)) window.location.href = url;
 }
 
 // A grid's save buttons (the edit row's UpdateButton, the insert row's PerformInsertButton) post only when the
