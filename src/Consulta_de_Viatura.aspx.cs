@@ -610,6 +610,7 @@ namespace zentatro.DataPages
 				}
 				catch (Exception error)
 				{
+					throw;
 				}
 			}
 			catch (Exception error)
@@ -639,6 +640,7 @@ namespace zentatro.DataPages
 				}
 				catch (Exception error)
 				{
+					throw;
 				}
 			}
 			catch (Exception error)

@@ -526,6 +526,7 @@ item[Grid1.Columns[1]].Controls[0].Focus();				}
 									PageNavigate(Parameters);
 								}
 								catch (Exception) {
+									throw;
 								}
 							}
 							catch (Exception err) {

@@ -712,6 +712,7 @@ namespace zentatro.DataPages
                 catch (Exception ex)
                 {
                     exception = ex;
+                    throw;
                 }
             }
             catch (Exception ex)
@@ -737,6 +738,7 @@ namespace zentatro.DataPages
                 catch (Exception ex)
                 {
                     exception = ex;
+                    throw;
                 }
             }
             catch (Exception ex)

@@ -27,7 +27,7 @@
 				OnInsertCommand="Grid_InsertCommand" OnUpdateCommand="Grid_UpdateCommand" OnDeleteCommand="Grid_DeleteCommand">
 				<MasterTableView DataKeyNames="VIA_ID" CommandItemDisplay="Top">
 					<Columns>
-						<telerik:GridEditCommandColumn UniqueName="EditCommandColumn" />
+						<telerik:GridEditCommandColumn UniqueName="EditCommandColumn" HeaderStyle-Width="20px" />
 						<telerik:GridBoundColumn UniqueName="GridColumn1" DataField="VIA_ID" HeaderText="Código" DataType="System.Int64" />
 						<telerik:GridBoundColumn UniqueName="GridColumn18" DataField="VIA_N_PATRIMONIO" HeaderText="Nº Patrimônio" DataType="System.Int64" />
 						<telerik:GridBoundColumn UniqueName="GridColumn2" DataField="VIA_VIATURA" HeaderText="Veículo" />

@@ -477,13 +477,13 @@ namespace zentatro.DataPages {
             {
                 if (Grid1.Columns[0].ColumnType == "GridEditCommandColumn" && PageOperations.AllowUpdate) // check if first Column is GridEditCommandColumn
                 {
-                    // Toggles the edit column between 20 and 70 pixels. 70 fits the insert/update
-                    // and cancel buttons, and 20 restores the default width.
+                    // Widens the edit column from its default 20 pixels to 70, which fits the
+                    // insert/update and cancel buttons; a hidden column keeps the default width.
                     if (Grid1.Columns[0].HeaderStyle.Width == Unit.Pixel(20) && Grid1.Columns[0].Visible) // check if style is not yet defined
                     {
                         Grid1.Columns[0].HeaderStyle.Width = Unit.Pixel(70);        // width to suit PerformInsert and Cancel 
                     }
-                    else
+                    else if (!Grid1.Columns[0].Visible)
                     {
                         Grid1.Columns[0].HeaderStyle.Width = Unit.Pixel(20);        // default width
                     }

@@ -445,7 +445,7 @@ namespace zentatro.DataPages
 					this.PageNavigate(new string[] {"Manutencao_de_Viatura.aspx?ParamManutencao=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["MANUT_ID"].GetValue()).ToString()});
 				}
 				catch(Exception)
-				{}
+				{throw;}
 			}
 			catch (Exception Exc)
 			{
@@ -465,7 +465,7 @@ namespace zentatro.DataPages
 					this.PageNavigate(new string[] {"Manutencao_de_Viatura.aspx?ParamManutencao=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["MANUT_ID"].GetValue()).ToString()});
 				}
 				catch(Exception)
-				{}
+				{throw;}
 			}
 			catch (Exception Exc)
 			{
