@@ -591,31 +591,19 @@ namespace zentatro.DataPages
 		#region Eventos
 		protected void ___Button2_OnClick(object sender, EventArgs e)
 		{
-			bool updInProcess = true;
 			try
 			{
-				try
-				{
-					// The ID comes from the provider's current item, which DataPage_Load
-					// positioned on the clicked row. The single-element array only serves to bind
-					// the URL to a variable.
-					foreach (string navURL in new[] { "Cadastro_de_Viaturas.aspx?Param_id_viatura=" + (Convert.ToInt32(this.PageProvider.Repeater1RepeaterProvider.DataProvider.Item["VIA_ID"].GetValue())).ToString() })
-					{
-						// On the first load the script is registered as a startup script. On AJAX
-						// postbacks it has to go through the AjaxPanel's response scripts, because
-						// only those run on the client.
-						if (!IsPostBack) ClientScript.RegisterStartupScript(this.GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + navURL + "','WindowHome', { Modal: false, Center: true });</script>");
-						else this.AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + navURL + "','WindowHome', { Modal: false, Center: true });");
-					}
-				}
-				catch (Exception error)
-				{
-					throw;
-				}
+				// The ID comes from the provider's current item, which DataPage_Load
+				// positioned on the clicked row.
+				string navURL = "Cadastro_de_Viaturas.aspx?Param_id_viatura=" + Convert.ToInt32(this.PageProvider.Repeater1RepeaterProvider.DataProvider.Item["VIA_ID"].GetValue()).ToString();
+				// On the first load the script is registered as a startup script. On AJAX
+				// postbacks it has to go through the AjaxPanel's response scripts, because
+				// only those run on the client.
+				if (!IsPostBack) ClientScript.RegisterStartupScript(this.GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + navURL + "','WindowHome', { Modal: false, Center: true });</script>");
+				else this.AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + navURL + "','WindowHome', { Modal: false, Center: true });");
 			}
 			catch (Exception error)
 			{
-				updInProcess = false;
 				PageErrors.Add("Error", error.Message);
 				ShowErrors();
 			}
@@ -627,25 +615,14 @@ namespace zentatro.DataPages
 		/// </summary>
 		protected void ___Button3_OnClick(object sender, EventArgs e)
 		{
-			bool updInProcess = true;
 			try
 			{
-				try
-				{
-					foreach (string navURL in new[] { "Cadastro_de_Viaturas.aspx?Param_id_viatura=" + (Convert.ToInt32(this.PageProvider.Repeater1RepeaterProvider.DataProvider.Item["VIA_ID"].GetValue())).ToString() })
-					{
-						if (!IsPostBack) ClientScript.RegisterStartupScript(this.GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + navURL + "','WindowHome', { Modal: false, Center: true });</script>");
-						else this.AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + navURL + "','WindowHome', { Modal: false, Center: true });");
-					}
-				}
-				catch (Exception error)
-				{
-					throw;
-				}
+				string navURL = "Cadastro_de_Viaturas.aspx?Param_id_viatura=" + Convert.ToInt32(this.PageProvider.Repeater1RepeaterProvider.DataProvider.Item["VIA_ID"].GetValue()).ToString();
+				if (!IsPostBack) ClientScript.RegisterStartupScript(this.GetType(), "OnClick_WindowHome", "<script>NavigateTargetByReference('" + navURL + "','WindowHome', { Modal: false, Center: true });</script>");
+				else this.AjaxPanel.ResponseScripts.Add("NavigateTargetByReference('" + navURL + "','WindowHome', { Modal: false, Center: true });");
 			}
 			catch (Exception error)
 			{
-				updInProcess = false;
 				PageErrors.Add("Error", error.Message);
 				ShowErrors();
 			}

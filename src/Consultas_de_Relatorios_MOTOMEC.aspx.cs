@@ -516,21 +516,14 @@ item[Grid1.Columns[1]].Controls[0].Focus();				}
 
 							switch (e.CommandName) {
 								case "GridColumn10":
-							bool redirected = true;
 							try {
-								try {
-									string[] Parameters = new string[1];
-									// The detail form receives the selected record's RELMOT_ID,
-									// converted to Int32, as ParamViatura.
-									Parameters[0] = "Relatorio_MOTOMEC_Cadastro.aspx?ParamViatura=" + Convert.ToInt32(prov.DataProvider.Item["RELMOT_ID"].GetValue()).ToString();
-									PageNavigate(Parameters);
-								}
-								catch (Exception) {
-									throw;
-								}
+								string[] Parameters = new string[1];
+								// The detail form receives the selected record's RELMOT_ID,
+								// converted to Int32, as ParamViatura.
+								Parameters[0] = "Relatorio_MOTOMEC_Cadastro.aspx?ParamViatura=" + Convert.ToInt32(prov.DataProvider.Item["RELMOT_ID"].GetValue()).ToString();
+								PageNavigate(Parameters);
 							}
 							catch (Exception err) {
-								redirected = false;
 								PageErrors.Add("Error", err.Message);
 								ShowErrors();
 							}

@@ -698,54 +698,30 @@ namespace zentatro.DataPages
 
         protected void ___Button2_OnClick(object sender, EventArgs e)
         {
-            bool IsValid = true;
-            Exception exception;
             try
             {
-                try
-                {
-                    // The OFIC_ID read here belongs to the row the provider was moved to in
-                    // DataPage_Load. Convert.ToInt32 throws for ids larger than int.MaxValue.
-                    string[] pageParameters = { "Cadastro_de_Oficinas.aspx?ParamOficinas=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["OFIC_ID"].GetValue()).ToString() };
-                    this.PageNavigate(pageParameters);
-                }
-                catch (Exception ex)
-                {
-                    exception = ex;
-                    throw;
-                }
+                // The OFIC_ID read here belongs to the row the provider was moved to in
+                // DataPage_Load. Convert.ToInt32 throws for ids larger than int.MaxValue.
+                string[] pageParameters = { "Cadastro_de_Oficinas.aspx?ParamOficinas=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["OFIC_ID"].GetValue()).ToString() };
+                this.PageNavigate(pageParameters);
             }
             catch (Exception ex)
             {
-                exception = ex;
-                IsValid = false;
-                PageErrors.Add("Error", exception.Message);
+                PageErrors.Add("Error", ex.Message);
                 ShowErrors();
             }
         }
 
         protected void ___Button3_OnClick(object sender, EventArgs e)
         {
-            bool IsValid = true;
-            Exception exception;
             try
             {
-                try
-                {
-                    string[] pageParameters = { "Cadastro_de_Oficinas.aspx?ParamOficinas=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["OFIC_ID"].GetValue()).ToString() };
-                    this.PageNavigate(pageParameters);
-                }
-                catch (Exception ex)
-                {
-                    exception = ex;
-                    throw;
-                }
+                string[] pageParameters = { "Cadastro_de_Oficinas.aspx?ParamOficinas=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["OFIC_ID"].GetValue()).ToString() };
+                this.PageNavigate(pageParameters);
             }
             catch (Exception ex)
             {
-                exception = ex;
-                IsValid = false;
-                PageErrors.Add("Error", exception.Message);
+                PageErrors.Add("Error", ex.Message);
                 ShowErrors();
             }
         }

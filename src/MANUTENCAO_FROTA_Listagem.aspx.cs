@@ -434,22 +434,15 @@ namespace zentatro.DataPages
 		
 		protected void ___Button2_OnClick(object sender, System.EventArgs e)
 		{
-			bool ErrorOccurred = true;
 			try
 			{
-				try
-				{
-					// The provider was positioned on the clicked row by DataPage_Load during the
-					// Load phase, so Item["MANUT_ID"] is that row's id. The id is passed as
-					// ParamManutencao to the detail page.
-					this.PageNavigate(new string[] {"Manutencao_de_Viatura.aspx?ParamManutencao=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["MANUT_ID"].GetValue()).ToString()});
-				}
-				catch(Exception)
-				{throw;}
+				// The provider was positioned on the clicked row by DataPage_Load during the
+				// Load phase, so Item["MANUT_ID"] is that row's id. The id is passed as
+				// ParamManutencao to the detail page.
+				this.PageNavigate(new string[] {"Manutencao_de_Viatura.aspx?ParamManutencao=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["MANUT_ID"].GetValue()).ToString()});
 			}
 			catch (Exception Exc)
 			{
-				ErrorOccurred = false;
 				PageErrors.Add("Error",Exc.Message);
 				ShowErrors();
 			}
@@ -457,19 +450,12 @@ namespace zentatro.DataPages
 		
 		protected void ___Button3_OnClick(object sender, System.EventArgs e)
 		{
-			bool ErrorOccurred = true;
 			try
 			{
-				try
-				{
-					this.PageNavigate(new string[] {"Manutencao_de_Viatura.aspx?ParamManutencao=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["MANUT_ID"].GetValue()).ToString()});
-				}
-				catch(Exception)
-				{throw;}
+				this.PageNavigate(new string[] {"Manutencao_de_Viatura.aspx?ParamManutencao=" + Convert.ToInt32(PageProvider.Repeater1RepeaterProvider.DataProvider.Item["MANUT_ID"].GetValue()).ToString()});
 			}
 			catch (Exception Exc)
 			{
-				ErrorOccurred = false;
 				PageErrors.Add("Error",Exc.Message);
 				ShowErrors();
 			}
