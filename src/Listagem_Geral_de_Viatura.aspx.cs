@@ -67,7 +67,7 @@ namespace zentatro.DataPages {
         /// </summary>
         protected new DefaultProfile Profile {
             get {
-                return ((DefaultProfile)(base.Context.Profile));
+                return (DefaultProfile)base.Context.Profile;
             }
         }
         
@@ -76,7 +76,7 @@ namespace zentatro.DataPages {
         /// </summary>
         protected global_asax ApplicationInstance {
             get {
-                return ((global_asax)(base.Context.ApplicationInstance));
+                return (global_asax)base.Context.ApplicationInstance;
             }
         }
 
@@ -219,9 +219,9 @@ namespace zentatro.DataPages {
 		/// da interface
         /// </summary>
         public override GeneralDataProviderItem LoadItemFromControl(bool EnableValidation){
-			// PageState 0 replaces the new item with the provider's current record at PageNumber.
+			// The Normal state replaces the new item with the provider's current record at PageNumber.
 			GeneralDataProviderItem Item = this.PageProvider.GetDataProviderItem(this.DataProvider);
-			if (this.PageState == 0){
+			if (this.PageState == FormStateEnum.Normal){
 				Item = this.PageProvider.MainProvider.DataProvider.SelectItem(this.PageNumber, FormPositioningEnum.Current);
 			}
 			
@@ -270,9 +270,9 @@ namespace zentatro.DataPages {
 		/// </summary>
 		public override void ClearFields(bool ShouldClearFields)
 		{
-			// Controls are enabled only outside the view state (PageState 0), because PageInsert
+			// Controls are enabled only outside the Normal (view) state, because PageInsert
 			// is always false.
-			if (!this.PageInsert && (this.PageState == 0))
+			if (!this.PageInsert && (this.PageState == FormStateEnum.Normal))
 				this.DisableEnableContros(false);
 			else
 				this.DisableEnableContros(true);
@@ -335,7 +335,6 @@ namespace zentatro.DataPages {
 			// Starts a fresh dictionary on every call, so the Add calls below cannot hit duplicate
 			// keys.
 			this.PageProvider.AliasVariables = new Dictionary<string, object>();
-			this.PageProvider.AliasVariables.Clear();
 			// Each field parses with the current culture. A missing field or unparseable text
 			// falls back to 0, an empty string, or null for the date. Parse errors never get past
 			// this method.
@@ -605,7 +604,7 @@ namespace zentatro.DataPages {
                 GridPagerItem pager = (GridPagerItem)e.Item;
                 RadComboBox combo = (RadComboBox)pager.FindControl("PageSizeComboBox");
                 combo.Visible = false;
-                Label changeLabel = (Label)(pager.FindControl("ChangePageSizeLabel"));
+                Label changeLabel = (Label)pager.FindControl("ChangePageSizeLabel");
                 changeLabel.Visible = false;
 			}
 
@@ -736,23 +735,23 @@ namespace zentatro.DataPages {
 		{
 			switch (dataType)
 			{
-				case ("Binary"):
+				case "Binary":
 					return FieldType.Binary;
-				case ("Boolean"):
+				case "Boolean":
 					return FieldType.Boolean;
-				case ("DateTime"):
+				case "DateTime":
 					return FieldType.DateTime;
-				case ("Decimal"):
+				case "Decimal":
 					return FieldType.Decimal;
-				case ("Int32"):
+				case "Int32":
 					return FieldType.Integer;
-				case ("Int64"):
+				case "Int64":
 					return FieldType.Long;
-				case ("Memo"):
+				case "Memo":
 					return FieldType.Memo;
-				case ("Long"):
+				case "Long":
 					return FieldType.Long;
-				case ("Double"):
+				case "Double":
 					return FieldType.Decimal;
 				default:
 					return FieldType.NotDefined;
@@ -925,7 +924,7 @@ namespace zentatro.DataPages {
 			// Paging happens in the provider. SelectItems returns one page, and VirtualItemCount
 			// tells the grid the full row count so the pager can show every page. For example, 95
 			// rows with PageSize 10 give 10 pages while only 10 rows are loaded.
-			grid.DataSource = (GetGridProvider(grid).DataProvider.SelectItems(grid.CurrentPageIndex, grid.PageSize, out rowCount));
+			grid.DataSource = GetGridProvider(grid).DataProvider.SelectItems(grid.CurrentPageIndex, grid.PageSize, out rowCount);
 			grid.VirtualItemCount = rowCount;
 		}
 
@@ -934,7 +933,7 @@ namespace zentatro.DataPages {
         /// </summary>
 		protected void Grid_UpdateCommand(object source, GridCommandEventArgs e)
 		{
-			GridEditableItem editedItem = ((GridEditableItem)(e.Item));
+			GridEditableItem editedItem = (GridEditableItem)e.Item;
 			RadGrid grid = (RadGrid)source;
 			
 			// Item1 holds the edited values and Item2 holds the originals keyed by alias. The
@@ -965,7 +964,7 @@ namespace zentatro.DataPages {
         /// </summary>
 		protected void Grid_InsertCommand(object source, GridCommandEventArgs e) 
 		{
-			GridEditableItem editedItem = ((GridEditableItem)(e.Item));
+			GridEditableItem editedItem = (GridEditableItem)e.Item;
 			RadGrid grid = (RadGrid)source;
 
 			System.Collections.Hashtable newValues = new System.Collections.Hashtable();
@@ -1070,7 +1069,7 @@ namespace zentatro.DataPages {
 		{
 			Hashtable newValues = new Hashtable();
 			editableItem.OwnerTableView.ExtractValuesFromItem(newValues, editableItem);
-			Hashtable antValues = (Hashtable)(newValues.Clone());
+			Hashtable antValues = (Hashtable)newValues.Clone();
 
 			foreach(string key in Grid.MasterTableView.DataKeyNames)
 			{
