@@ -153,8 +153,8 @@ namespace zentatro.DataPages
 			// ("last") to a real page. The temporary copy lets it be passed by ref and the result
 			// written back into ViewState.
 			int tmpRepeater1_PageNumber = Repeater1_PageNumber;
-			// Judging only by the arguments, this shows 5 page buttons, 10 rows per page and both
-			// first/last and previous/next controls. It returns the rows for the current page.
+			// 5 page buttons, 10 rows per page, and both first/last and previous/next controls.
+			// It returns the rows for the current page.
 			Repeater1.DataSource = RepeaterPagerControler.ControlPagesButtons(Pager1, 5, 10, ref tmpRepeater1_PageNumber, true, true, PageProvider.Repeater1RepeaterProvider.DataProvider);
 			Repeater1_PageNumber = tmpRepeater1_PageNumber;
 			// The handler is attached on each render because event subscriptions are not kept
@@ -403,7 +403,6 @@ namespace zentatro.DataPages
 			// A new dictionary is created on each call. Add would throw on duplicate keys if the
 			// old one were reused.
 			PageProvider.AliasVariables = new Dictionary<String, object>();
-			PageProvider.AliasVariables.Clear();
 			try
 			{
 				PesquisaValorField = txtPesquisa.Text;
@@ -654,12 +653,12 @@ namespace zentatro.DataPages
 				// throw, because IndexOf returns -1.
 				if (Repeaterindex.Count > 0 && Repeaterindex.ContainsKey(LineIndex))
 				{
-					System.Collections.Generic.Dictionary<string, object> Dict = new System.Collections.Generic.Dictionary<string, object>();
-					foreach (string strXX in Repeaterindex[LineIndex].ToString().Split('§'))
+					Dictionary<string, object> Filters = new Dictionary<string, object>();
+					foreach (string KeyValue in Repeaterindex[LineIndex].ToString().Split('§'))
 					{
-						Dict.Add(strXX.Substring(0, strXX.IndexOf("=")), strXX.Substring(strXX.IndexOf("=") + 1));
+						Filters.Add(KeyValue.Substring(0, KeyValue.IndexOf("=")), KeyValue.Substring(KeyValue.IndexOf("=") + 1));
 					}
-					Provider.FindRecord(Dict);
+					Provider.FindRecord(Filters);
 				}
 			}
 
@@ -669,21 +668,21 @@ namespace zentatro.DataPages
 		{
 			if (IsPostBack)
 			{
-				string eventTarget = (Request["__EVENTTARGET"]);
+				string eventTarget = Request["__EVENTTARGET"];
 				int posX = eventTarget.LastIndexOf("$");
 				if (posX == -1)
 				{
-					eventTarget = (Request["__EVENTARGUMENT"]);
-					int intCount = eventTarget.LastIndexOf(("|TargetControl:"));
-					if (intCount > -1)
+					eventTarget = Request["__EVENTARGUMENT"];
+					int targetStart = eventTarget.LastIndexOf("|TargetControl:");
+					if (targetStart > -1)
 					{
 						// Pulls the control ID out of an AJAX argument shaped like
 						// "...|TargetControl:<id>|...". 15 is the length of "|TargetControl:", so
-						// the ID starts at intCount + 15 and runs to the next '|' or to the end.
-						// Example: "x|TargetControl:Repeater1$ctl01$B|y" with intCount 1 gives
+						// the ID starts at targetStart + 15 and runs to the next '|' or to the end.
+						// Example: "x|TargetControl:Repeater1$ctl01$B|y" with targetStart 1 gives
 						// start 16 and length 18, which yields "Repeater1$ctl01$B".
-						posX = eventTarget.IndexOf("|", intCount + 1) > -1 ? eventTarget.IndexOf("|", intCount + 1) - 15 - intCount : eventTarget.Length - 15 - intCount;
-						eventTarget = eventTarget.Substring((intCount + 15), posX);
+						posX = eventTarget.IndexOf("|", targetStart + 1) > -1 ? eventTarget.IndexOf("|", targetStart + 1) - 15 - targetStart : eventTarget.Length - 15 - targetStart;
+						eventTarget = eventTarget.Substring(targetStart + 15, posX);
 					}
 				}
 				posX = eventTarget.LastIndexOf("$");
