@@ -318,9 +318,9 @@ namespace zentatro.DataPages
             // the same columns. A change to one branch has to be repeated in the other.
             switch (e.Item.ItemType)
             {
-                case (ListItemType.Header):
+                case ListItemType.Header:
                     break;
-                case (ListItemType.Item):
+                case ListItemType.Item:
                     if (Record != null)
                     {
                         RadLabel Label3 = e.Item.FindControl("Label3") as RadLabel;
@@ -361,7 +361,7 @@ namespace zentatro.DataPages
                         Label27.Text = Mask.ApplyMask(Label27.Text, "(99) 9999-9999", "NUMBER");
                     }
                     break;
-                case (ListItemType.AlternatingItem):
+                case ListItemType.AlternatingItem:
                     if (Record != null)
                     {
                         RadLabel Label4 = e.Item.FindControl("Label4") as RadLabel;
@@ -512,7 +512,6 @@ namespace zentatro.DataPages
         public override void InitializeAlias(GeneralDataProviderItem Item)
         {
             PageProvider.AliasVariables = new Dictionary<string, object>();
-            PageProvider.AliasVariables.Clear();
             try
             {
                 PesquisaValorField = txtPesquisa.Text;
@@ -521,7 +520,6 @@ namespace zentatro.DataPages
             {
                 PesquisaValorField = "";
             }
-            ;
 
             try
             {
@@ -533,7 +531,6 @@ namespace zentatro.DataPages
             {
                 OFIC_IDField = 0;
             }
-            ;
 
             try
             {
@@ -543,7 +540,6 @@ namespace zentatro.DataPages
             {
                 OFIC_RAZAO_SOCIALField = "";
             }
-            ;
 
             try
             {
@@ -553,7 +549,6 @@ namespace zentatro.DataPages
             {
                 OFIC_FANTASIAField = "";
             }
-            ;
 
             try
             {
@@ -563,7 +558,6 @@ namespace zentatro.DataPages
             {
                 OFIC_CNPJField = "";
             }
-            ;
 
             try
             {
@@ -573,7 +567,6 @@ namespace zentatro.DataPages
             {
                 OFIC_INS_ESTADUALField = "";
             }
-            ;
 
             try
             {
@@ -583,7 +576,6 @@ namespace zentatro.DataPages
             {
                 OFIC_INS_MUNICIPALField = "";
             }
-            ;
 
             try
             {
@@ -593,7 +585,6 @@ namespace zentatro.DataPages
             {
                 OFIC_TIPO_LOGRADOUROField = "";
             }
-            ;
 
             try
             {
@@ -603,7 +594,6 @@ namespace zentatro.DataPages
             {
                 OFIC_ENDERECOField = "";
             }
-            ;
 
             try
             {
@@ -613,7 +603,6 @@ namespace zentatro.DataPages
             {
                 OFIC_BAIRROField = "";
             }
-            ;
 
             try
             {
@@ -623,7 +612,6 @@ namespace zentatro.DataPages
             {
                 OFIC_CIDADEField = "";
             }
-            ;
 
             try
             {
@@ -633,7 +621,6 @@ namespace zentatro.DataPages
             {
                 OFIC_UFField = "";
             }
-            ;
 
             try
             {
@@ -643,7 +630,6 @@ namespace zentatro.DataPages
             {
                 OFIC_CEPField = "";
             }
-            ;
 
             try
             {
@@ -653,7 +639,6 @@ namespace zentatro.DataPages
             {
                 OFIC_TELEFONEField = 0;
             }
-            ;
 
             try
             {
@@ -663,7 +648,6 @@ namespace zentatro.DataPages
             {
                 OFIC_EMAILField = "";
             }
-            ;
 
             try
             {
@@ -673,7 +657,6 @@ namespace zentatro.DataPages
             {
                 OFIC_OBSERVACAOField = "";
             }
-            ;
 
 
             PageProvider.AliasVariables.Add("PesquisaValorField", PesquisaValorField);

@@ -187,7 +187,7 @@ namespace zentatro.DataPages
 				case "P": if (Repeater1_PageNumber > 0) Repeater1_PageNumber = Repeater1_PageNumber - 1; break;
 				case "N": Repeater1_PageNumber = Repeater1_PageNumber + 1; break;
 				case "L": Repeater1_PageNumber = -1; break;
-				default: if (Int32.TryParse(((Button)sender).CommandArgument, out int changePage)) { Repeater1_PageNumber = changePage; };break;
+				default: if (Int32.TryParse(((Button)sender).CommandArgument, out int changePage)) { Repeater1_PageNumber = changePage; } break;
 			}
 		}
 		/// <summary>
@@ -204,9 +204,9 @@ namespace zentatro.DataPages
 		}
 		private void Repeater1_ItemDataBound(object sender, RepeaterItemEventArgs e)
 		{
-			object xdr = e.Item.DataItem;
-			if (xdr is DataRowView) xdr = ((DataRowView)xdr).Row;
-			DataRow dr = xdr as DataRow;
+			object DataItem = e.Item.DataItem;
+			if (DataItem is DataRowView) DataItem = ((DataRowView)DataItem).Row;
+			DataRow dr = DataItem as DataRow;
 			// Moves the provider onto this row so that provider-based code reads the bound record,
 			// then records the row's key for later postbacks.
 			if (dr != null){
@@ -371,8 +371,8 @@ namespace zentatro.DataPages
 		
 		public override void ShowFormulas()
 		{
-			Label1.Text = Label1.Text.Replace("<", "&lt;"); ;
-			Label1.Text = Label1.Text.Replace(">", "&gt;"); ;
+			Label1.Text = Label1.Text.Replace("<", "&lt;");
+			Label1.Text = Label1.Text.Replace(">", "&gt;");
 		}
 
 		public override void DefinePageContent(GeneralDataProviderItem Item)
@@ -390,27 +390,26 @@ namespace zentatro.DataPages
 		public override void InitializeAlias(GeneralDataProviderItem Item)
 		{
 			PageProvider.AliasVariables = new Dictionary<string, object>();
-			PageProvider.AliasVariables.Clear();		
 			// Each field that is missing or fails to parse falls back to "", 0 or null instead of
 			// throwing. Numbers and dates are parsed with the current culture, so a value
 			// formatted in another culture falls back to the default.
-			try { PesquisaValorField = txtPesquisa.Text; } catch { PesquisaValorField = ""; };
-			try { MANUT_IDField = Int64.Parse(Item["MANUT_ID"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_IDField = 0; };
-			try { MANUT_OFICINAField = Int64.Parse(Item["MANUT_OFICINA"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_OFICINAField = 0; };
-			try { MANUT_TIPO_SERVICOField = Int64.Parse(Item["MANUT_TIPO_SERVICO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_TIPO_SERVICOField = 0; };
-			try { MANUT_DESCRICAOField = Item["MANUT_DESCRICAO"].GetFormattedValue(); } catch { MANUT_DESCRICAOField = ""; };
-			try { MANUT_PLACAField = Item["MANUT_PLACA"].GetFormattedValue(); } catch { MANUT_PLACAField = ""; };
-			try { MANUT_VIATURAField = Item["MANUT_VIATURA"].GetFormattedValue(); } catch { MANUT_VIATURAField = ""; };
-			try { MANUT_DATAField = DateTime.Parse(Item["MANUT_DATA"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_DATAField = null; };
-			try { MANUT_DATA_INICIOField = DateTime.Parse(Item["MANUT_DATA_INICIO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_DATA_INICIOField = null; };
-			try { MANUT_DATA_PREVISTA_TERMINOField = DateTime.Parse(Item["MANUT_DATA_PREVISTA_TERMINO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_DATA_PREVISTA_TERMINOField = null; };
-			try { MANUT_DATA_PREVISTAField = DateTime.Parse(Item["MANUT_DATA_PREVISTA"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_DATA_PREVISTAField = null; };
-			try { MANUT_RESPONSAVELField = Item["MANUT_RESPONSAVEL"].GetFormattedValue(); } catch { MANUT_RESPONSAVELField = ""; };
-			try { MANUT_TIPOField = Item["MANUT_TIPO"].GetFormattedValue(); } catch { MANUT_TIPOField = ""; };
-			try { MANUT_VALORField = Double.Parse(Item["MANUT_VALOR"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_VALORField = 0; };
-			try { MANUT_KMField = Int64.Parse(Item["MANUT_KM"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_KMField = 0; };
-			try { MANUT_OBSERVACAOField = Item["MANUT_OBSERVACAO"].GetFormattedValue(); } catch { MANUT_OBSERVACAOField = ""; };
-			try { MANUT_PREFIXOField = Item["MANUT_PREFIXO"].GetFormattedValue(); } catch { MANUT_PREFIXOField = ""; };
+			try { PesquisaValorField = txtPesquisa.Text; } catch { PesquisaValorField = ""; }
+			try { MANUT_IDField = Int64.Parse(Item["MANUT_ID"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_IDField = 0; }
+			try { MANUT_OFICINAField = Int64.Parse(Item["MANUT_OFICINA"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_OFICINAField = 0; }
+			try { MANUT_TIPO_SERVICOField = Int64.Parse(Item["MANUT_TIPO_SERVICO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_TIPO_SERVICOField = 0; }
+			try { MANUT_DESCRICAOField = Item["MANUT_DESCRICAO"].GetFormattedValue(); } catch { MANUT_DESCRICAOField = ""; }
+			try { MANUT_PLACAField = Item["MANUT_PLACA"].GetFormattedValue(); } catch { MANUT_PLACAField = ""; }
+			try { MANUT_VIATURAField = Item["MANUT_VIATURA"].GetFormattedValue(); } catch { MANUT_VIATURAField = ""; }
+			try { MANUT_DATAField = DateTime.Parse(Item["MANUT_DATA"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_DATAField = null; }
+			try { MANUT_DATA_INICIOField = DateTime.Parse(Item["MANUT_DATA_INICIO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_DATA_INICIOField = null; }
+			try { MANUT_DATA_PREVISTA_TERMINOField = DateTime.Parse(Item["MANUT_DATA_PREVISTA_TERMINO"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_DATA_PREVISTA_TERMINOField = null; }
+			try { MANUT_DATA_PREVISTAField = DateTime.Parse(Item["MANUT_DATA_PREVISTA"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_DATA_PREVISTAField = null; }
+			try { MANUT_RESPONSAVELField = Item["MANUT_RESPONSAVEL"].GetFormattedValue(); } catch { MANUT_RESPONSAVELField = ""; }
+			try { MANUT_TIPOField = Item["MANUT_TIPO"].GetFormattedValue(); } catch { MANUT_TIPOField = ""; }
+			try { MANUT_VALORField = Double.Parse(Item["MANUT_VALOR"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_VALORField = 0; }
+			try { MANUT_KMField = Int64.Parse(Item["MANUT_KM"].GetFormattedValue(), System.Globalization.CultureInfo.CurrentCulture); } catch { MANUT_KMField = 0; }
+			try { MANUT_OBSERVACAOField = Item["MANUT_OBSERVACAO"].GetFormattedValue(); } catch { MANUT_OBSERVACAOField = ""; }
+			try { MANUT_PREFIXOField = Item["MANUT_PREFIXO"].GetFormattedValue(); } catch { MANUT_PREFIXOField = ""; }
 			PageProvider.AliasVariables.Add("PesquisaValorField",PesquisaValorField);
 			PageProvider.AliasVariables.Add("MANUT_IDField",MANUT_IDField);
 			PageProvider.AliasVariables.Add("MANUT_OFICINAField",MANUT_OFICINAField);
