@@ -188,7 +188,6 @@ namespace zentatro.DataPages
 			// A new dictionary on each call keeps aliases from an earlier item from carrying over.
 			// Add would throw if a key were already present.
 			PageProvider.AliasVariables = new Dictionary<string, object>();
-			PageProvider.AliasVariables.Clear();
 			// A missing field or a value that fails to parse falls back to 0, null or an empty
 			// string. Numbers and dates are parsed with the current culture.
 			try {
@@ -391,15 +390,14 @@ namespace zentatro.DataPages
 		
 
 		protected void Grid1_ItemDataBound(object sender, GridItemEventArgs e) {
-		{
-		// Hides the page size chooser, so users cannot change the size set on the grid.
-		if (e.Item is GridPagerItem) {
-			GridPagerItem pagerItem = (GridPagerItem)e.Item;
-			RadComboBox PageSizeCombo = (RadComboBox)pagerItem.FindControl("PageSizeComboBox");
-			PageSizeCombo.Visible = false;
-			Label ChangePageSizeLabel = (Label)pagerItem.FindControl("ChangePageSizeLabel");
-			ChangePageSizeLabel.Visible = false;
-		}
+			// Hides the page size chooser, so users cannot change the size set on the grid.
+			if (e.Item is GridPagerItem) {
+				GridPagerItem pagerItem = (GridPagerItem)e.Item;
+				RadComboBox PageSizeCombo = (RadComboBox)pagerItem.FindControl("PageSizeComboBox");
+				PageSizeCombo.Visible = false;
+				Label ChangePageSizeLabel = (Label)pagerItem.FindControl("ChangePageSizeLabel");
+				ChangePageSizeLabel.Visible = false;
+			}
 			if (e.Item.IsInEditMode) {
 				GridEditableItem editItem = (GridEditableItem)e.Item;
 				// The lookup combos are preset from the row's stored values only when editing. An
@@ -430,9 +428,9 @@ namespace zentatro.DataPages
 				GridDataInsertItem item = (GridDataInsertItem)e.Item;
 				// Column 0 is the command column, so focus goes to the first data column's editor.
 				if (Grid1.Columns.Count > 0 && item[Grid1.Columns[1]].Controls.Count > 0) {
-item[Grid1.Columns[1]].Controls[0].Focus();				}
+					item[Grid1.Columns[1]].Controls[0].Focus();
+				}
 			}
-		}
 		}
 
 		/// <summary>
@@ -545,15 +543,12 @@ item[Grid1.Columns[1]].Controls[0].Focus();				}
 			RadGrid grid = (RadGrid)sender;
 			GridFilterMenu menu = grid.FilterMenu;
 			for (int i = 0; i < menu.Items.Count; ++i) {
-				if (((Telerik.Web.UI.ControlItem)(menu.Items[i])).Value == "Between"
-					|| ((Telerik.Web.UI.ControlItem)(menu.Items[i])).Value == "NotBetween") {
+				if (menu.Items[i].Value == "Between"
+					|| menu.Items[i].Value == "NotBetween") {
 					// Removing shifts the next item into slot i. The --i makes the loop check that
 					// slot again, so two range options in a row are both removed.
 					menu.Items.RemoveAt(i);
 					--i;
-				}
-				else {
-					continue;
 				}
 			}
 		}
@@ -564,7 +559,6 @@ item[Grid1.Columns[1]].Controls[0].Focus();				}
 		protected void Grid_NeedDataSource(object source, GridNeedDataSourceEventArgs e)
 		{
 			int itemCount = 0;
-			string SortClause = "";
 			RadGrid grid = (RadGrid)source;
 			if (grid.MasterTableView.SortExpressions.Count > 0)
 			{

@@ -85,13 +85,11 @@ namespace Telerik.Web.UI
 
 	public class GridSortExpressionCollection : List<GridSortExpression> { }
 
-	public class ControlItem
+	public class RadMenuItem
 	{
 		public string Text { get; set; }
 		public string Value { get; set; }
 	}
-
-	public class RadMenuItem : ControlItem { }
 
 	public class GridFilterMenu
 	{
