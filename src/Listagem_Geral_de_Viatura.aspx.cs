@@ -400,33 +400,33 @@ namespace zentatro.DataPages {
                 case "Grid1":
                     // Reuses the provider's current item if there is one, or creates a new one.
                     // The values copied from GridData then overwrite its fields.
-                    if (this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.DataProvider.Item == null)
-                        Item = this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GetDataProviderItem();
+                    if (this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.DataProvider.Item == null)
+                        Item = this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GetDataProviderItem();
                     else
-                       Item = this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.DataProvider.Item;
-                    this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.RaiseSetRelationFields(this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider, Item);
-                    Item.SetFieldValue(Item["VIA_ID"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_ID"]);
-                    Item.SetFieldValue(Item["VIA_N_PATRIMONIO"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_N_PATRIMONIO"]);
-                    Item.SetFieldValue(Item["VIA_VIATURA"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_VIATURA"]);
-                    Item.SetFieldValue(Item["VIA_MARCA"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_MARCA"]);
-                    Item.SetFieldValue(Item["VIA_MODELO"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_MODELO"]);
-                    Item.SetFieldValue(Item["VIA_VERSAO"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_VERSAO"]);
-                    Item.SetFieldValue(Item["VIA_PLACA"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_PLACA"]);
-                    Item.SetFieldValue(Item["VIA_PREFIXO"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_PREFIXO"]);
-                    Item.SetFieldValue(Item["VIA_COMBUSTIVEL"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_COMBUSTIVEL"]);
-                    Item.SetFieldValue(Item["VIA_RENAVAN"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_RENAVAN"]);
-                    Item.SetFieldValue(Item["VIA_CHASSI"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_CHASSI"]);
-                    Item.SetFieldValue(Item["VIA_KM"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_KM"]);
-                    Item.SetFieldValue(Item["VIA_COR"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_COR"]);
-                    Item.SetFieldValue(Item["VIA_TIPO"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_TIPO"]);
-                    Item.SetFieldValue(Item["VIA_ANO"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_ANO"]);
-                    Item.SetFieldValue(Item["VIA_ANO_MODELO"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_ANO_MODELO"]);
-                    Item.SetFieldValue(Item["VIA_DATA_AQUISICAO"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_DATA_AQUISICAO"]);
-                    Item.SetFieldValue(Item["VIA_VALOR"], this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.GridData["VIA_VALOR"]);
-                    this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.InitializeAlias(Item);
+                       Item = this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.DataProvider.Item;
+                    this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.RaiseSetRelationFields(this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider, Item);
+                    Item.SetFieldValue(Item["VIA_ID"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_ID"]);
+                    Item.SetFieldValue(Item["VIA_N_PATRIMONIO"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_N_PATRIMONIO"]);
+                    Item.SetFieldValue(Item["VIA_VIATURA"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_VIATURA"]);
+                    Item.SetFieldValue(Item["VIA_MARCA"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_MARCA"]);
+                    Item.SetFieldValue(Item["VIA_MODELO"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_MODELO"]);
+                    Item.SetFieldValue(Item["VIA_VERSAO"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_VERSAO"]);
+                    Item.SetFieldValue(Item["VIA_PLACA"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_PLACA"]);
+                    Item.SetFieldValue(Item["VIA_PREFIXO"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_PREFIXO"]);
+                    Item.SetFieldValue(Item["VIA_COMBUSTIVEL"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_COMBUSTIVEL"]);
+                    Item.SetFieldValue(Item["VIA_RENAVAN"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_RENAVAN"]);
+                    Item.SetFieldValue(Item["VIA_CHASSI"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_CHASSI"]);
+                    Item.SetFieldValue(Item["VIA_KM"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_KM"]);
+                    Item.SetFieldValue(Item["VIA_COR"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_COR"]);
+                    Item.SetFieldValue(Item["VIA_TIPO"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_TIPO"]);
+                    Item.SetFieldValue(Item["VIA_ANO"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_ANO"]);
+                    Item.SetFieldValue(Item["VIA_ANO_MODELO"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_ANO_MODELO"]);
+                    Item.SetFieldValue(Item["VIA_DATA_AQUISICAO"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_DATA_AQUISICAO"]);
+                    Item.SetFieldValue(Item["VIA_VALOR"], this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.GridData["VIA_VALOR"]);
+                    this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.InitializeAlias(Item);
                     if (EnableValidation)
                     {
-                        this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider.Validate(Item);
+                        this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider.Validate(Item);
                     }
                     break;
             }
@@ -1101,7 +1101,7 @@ namespace zentatro.DataPages {
 			switch (Grid.ID)
 			{
 				case "Grid1":
-					return this.PageProvider.Listagem_Geral_de_Ve_culos_GridProvider;
+					return this.PageProvider.Listagem_Geral_de_Veiculos_GridProvider;
 			}
 			// Only Grid1 has a provider. Any other grid ID gets null, and callers that dereference
 			// it would throw.

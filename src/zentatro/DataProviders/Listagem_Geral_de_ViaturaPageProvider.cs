@@ -7,11 +7,11 @@ namespace zentatro.DataProviders
 	{
 		static readonly DataTable Combustiveis = FixedList("Gasolina", "Gasolina", "Etanol", "Etanol", "Flex", "Flex", "Diesel", "Diesel", "GNV", "GNV", "Elétrico", "Elétrico");
 		static readonly DataTable Tipos = FixedList("Automóvel", "Automóvel", "Caminhonete", "Caminhonete", "Caminhão", "Caminhão", "Ônibus", "Ônibus", "Micro-ônibus", "Micro-ônibus", "Van", "Van", "Motocicleta", "Motocicleta", "Ambulância", "Ambulância");
-		public Listagem_Geral_de_Ve_culos_GridProvider Listagem_Geral_de_Ve_culos_GridProvider;
+		public Listagem_Geral_de_Veiculos_GridProvider Listagem_Geral_de_Veiculos_GridProvider;
 
 		public Listagem_Geral_de_ViaturaPageProvider(GeneralDataPage Page) : base(Page)
 		{
-			Listagem_Geral_de_Ve_culos_GridProvider = new Listagem_Geral_de_Ve_culos_GridProvider(Page.DatabaseName);
+			Listagem_Geral_de_Veiculos_GridProvider = new Listagem_Geral_de_Veiculos_GridProvider(Page.DatabaseName);
 		}
 
 		public bool FillGrid1_GridColumn8_ComboBox(RadComboBox Combo, int NumberOfItems, string Text, bool AllowFilter)
@@ -35,9 +35,9 @@ namespace zentatro.DataProviders
 		}
 	}
 
-	public class Listagem_Geral_de_Ve_culos_GridProvider : GeneralGridProvider
+	public class Listagem_Geral_de_Veiculos_GridProvider : GeneralGridProvider
 	{
-		public Listagem_Geral_de_Ve_culos_GridProvider(string DatabaseName) : base("tb_viaturas", DatabaseName)
+		public Listagem_Geral_de_Veiculos_GridProvider(string DatabaseName) : base("tb_viaturas", DatabaseName)
 		{
 		}
 
